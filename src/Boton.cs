@@ -1,0 +1,7 @@
+// Tipo de boton del resultado
+public enum Boton
+{
+	menu,
+	repetir,
+	siguiente
+}

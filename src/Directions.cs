@@ -1,0 +1,6 @@
+// Direccion de los botones de la camara
+public enum Directions
+{
+	izquierda,
+	derecha
+}
