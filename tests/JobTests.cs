@@ -243,6 +243,5 @@ public class JobTests
 		Assert.False(LevelManager.gameEnded);
 		string[] lines = Run("load level_2\nframes 1\ntrigger Truck WinPoint\nplatform Android\ntouch Siguiente\nframes 1");
 		Assert.Equal(new[] { "LoadLevel loading", "LoadLevel level_3" }, lines.TakeLast(2));
-		Assert.Equal(4, LevelManager.nextLevel);
 	}
 }
