@@ -13,22 +13,18 @@ public class AppLiftAdvertiseButton : MonoBehaviour
 		{
 			foreach (Touch touch in Input.touches)
 			{
-				if (guiTexture.HitTest(touch.position))
+				if (guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)
 				{
-					// The ad link opens on every frame a finger is held on the button, because
-					// touches are not limited to the Began phase.
 					Application.OpenURL ("http://hitfox.go2cloud.org/aff_c?offer_id=YOUR_OFFER_ID&aff_id=YOUR_AFFILIATE_ID");
 				}
 			}
 		}
 		else
 		{
-			if (Input.GetMouseButton(0))
+			if (Input.GetMouseButtonDown(0))
 			{
 				if (guiTexture.HitTest(Input.mousePosition))
 				{
-					// The link opens on every frame the left button is held over the texture,
-					// because GetMouseButton is used rather than GetMouseButtonDown.
 					Application.OpenURL ("http://hitfox.go2cloud.org/aff_c?offer_id=YOUR_OFFER_ID&aff_id=YOUR_AFFILIATE_ID");
 				}
 			}

@@ -16,8 +16,7 @@ public class BotonesResultado : MonoBehaviour
 				{
 					if (tipoBoton == Boton.menu)
 					{
-						// The menu button does not clear LevelManager.gameEnded, unlike the other
-						// two buttons.
+						LevelManager.gameEnded = false;
 						Application.LoadLevel("main_menu");
 					}
 					
@@ -48,6 +47,7 @@ public class BotonesResultado : MonoBehaviour
 				{
 					if (tipoBoton == Boton.menu)
 					{
+						LevelManager.gameEnded = false;
 						Application.LoadLevel("main_menu");
 					}
 					

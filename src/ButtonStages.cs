@@ -18,14 +18,12 @@ public class ButtonStages : MonoBehaviour
 		{
 			foreach (Touch touch in Input.touches)
 			{
-				if (guiTexture.HitTest(touch.position))
+				if (guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)
 				{
 					// The button's role comes from its GameObject name, so renaming it in the
 					// scene stops it from working.
 					if (transform.name == "NextStage")
 					{
-						// Touches are not limited to Began, so a held finger changes stage on
-						// every frame.
 						gameManager.NextStage();	
 					}	
 					
