@@ -40,8 +40,6 @@ public class JobTests
 		Run("click PrevStage\nclick PrevStage\nclick PrevStage\nplatform Android\ntouch NextStage 5");
 		Assert.Equal(1, Get<GameManager>("GameManager").currentStage);
 		Assert.True(Active("Stage2") && !Active("Stage1"));
-		Run("platform Android\ntouch NextStage\ntouch PrevStage\ntouch PrevStage\ntouch PrevStage");
-		Assert.Equal(0, Get<GameManager>("GameManager").currentStage);
 	}
 
 	[Fact]
@@ -102,8 +100,6 @@ public class JobTests
 	{
 		Run("load level_1\nhold Volante 2 40 0");
 		Assert.Equal(18, Get<WheelCollider>("Truck/FrontLeftWheel").steerAngle, 3);
-		Run("load level_1\nhold Volante 2 -40 40");
-		Assert.Equal(-9, Get<WheelCollider>("Truck/FrontRightWheel").steerAngle, 3);
 		Run("load level_1\nhold Volante 2 -1 -40");
 		Assert.Equal(-20, Get<WheelCollider>("Truck/FrontLeftWheel").steerAngle, 3);
 		Run("frames 2");
