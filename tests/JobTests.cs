@@ -5,7 +5,6 @@ using System.Linq;
 using System.Numerics;
 using UnityEngine;
 using Xunit;
-using Vector3 = UnityEngine.Vector3;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -24,7 +23,9 @@ public class JobTests
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		Host.Run(new StringReader(commands));
-		return output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+		string[] lines = output.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries);
+		Assert.DoesNotContain(lines, l => l.StartsWith("error: "));
+		return lines;
 	}
 
 	static T Get<T>(string name) where T : Component => (T)GameObject.Find(name, true).GetComponent(typeof(T));
