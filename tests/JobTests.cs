@@ -87,7 +87,7 @@ public class JobTests
 		Assert.Equal(0, Get<WheelCollider>("Truck/MiddleRightWheel").brakeTorque);
 		Run("load level_1\nspeed 7\nhold Acelerador 2");
 		Assert.Equal(0, Get<WheelCollider>("Truck/MiddleLeftWheel").motorTorque);
-		Run("load level_1\nclick Palanca\nhold Acelerador 2");
+		Run("load level_1\nhold Palanca 2\nhold Acelerador 2");
 		Assert.Equal(-230f / 8, Get<WheelCollider>("Truck/MiddleRightWheel").motorTorque);
 		Assert.True(Get<AudioSource>("SoundBack").isPlaying);
 		Run("load level_1\nhold Freno 2");
