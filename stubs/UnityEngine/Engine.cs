@@ -19,6 +19,8 @@ namespace UnityEngine
 			Console.WriteLine("LoadLevel " + name);
 			objects.Clear();
 			coroutines.Clear();
+			awoken.Clear();
+			started.Clear();
 			loads++;
 			Application.loadedLevelName = name;
 			sceneBuilder?.Invoke(name);
