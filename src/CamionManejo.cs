@@ -194,18 +194,18 @@ public class CamionManejo : MonoBehaviour
 		// If the engine is at its max rpm, and we aren't in the max gear , shift "up"
 		if (EngineRPM >= MaxEngineRPM) {
 			// If no gear brings the RPM under the maximum, the gear stays as it is.
-			int _AppropriateGear = CurrentGear;
+			int AppropriateGear = CurrentGear;
 			
 			//for all the gears...
-			for (int _i = 0; _i < GearRatio.Length; _i++) {
+			for (int i = 0; i < GearRatio.Length; i++) {
 				
 				//if the VIRTUAL RPM (as high as it would be) is below max but the NEXT VIRTUAL RPM (^^^^^^), then we have our appropriate gear
-				if (FrontLeftWheel.rpm * GearRatio[_i] < MaxEngineRPM) {
-					_AppropriateGear = _i;
+				if (FrontLeftWheel.rpm * GearRatio[i] < MaxEngineRPM) {
+					AppropriateGear = i;
 					break;
 				}	
 			}
-			CurrentGear = _AppropriateGear;
+			CurrentGear = AppropriateGear;
 		}	
 		
 		// Pretty, pretty much all the same
