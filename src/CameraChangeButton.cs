@@ -25,9 +25,9 @@ public class CameraChangeButton : MonoBehaviour
 	{
 		// The button is dimmed to 0.2 alpha on every frame and lit to 0.35 only on the frame it is
 		// pressed.
-		Color temp = guiTexture.color;
-		temp.a = 0.2f;
-		guiTexture.color = temp;
+		Color dimColor = guiTexture.color;
+		dimColor.a = 0.2f;
+		guiTexture.color = dimColor;
 		
 		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 		{
@@ -35,9 +35,9 @@ public class CameraChangeButton : MonoBehaviour
 			{
 				if (guiTexture.HitTest(touch.position) && touch.phase == TouchPhase.Began)
 				{
-					Color temp1 = guiTexture.color;
-					temp1.a = 0.350f;
-					guiTexture.color = temp1;
+					Color litColor = guiTexture.color;
+					litColor.a = 0.350f;
+					guiTexture.color = litColor;
 					
 					// Comparo el valor de la camara actual...
 					if (currentCamera == Cameras.normal) // Si es la normal, cambio a la top
@@ -61,9 +61,9 @@ public class CameraChangeButton : MonoBehaviour
 			{
 				if (guiTexture.HitTest(Input.mousePosition))
 				{
-					Color temp2 = guiTexture.color;
-					temp2.a = 0.350f;
-					guiTexture.color = temp2;
+					Color litColor = guiTexture.color;
+					litColor.a = 0.350f;
+					guiTexture.color = litColor;
 					
 					if (currentCamera == Cameras.normal)
 					{	

@@ -22,9 +22,9 @@ public class CameraControl : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		Color temp = guiTexture.color;
-		temp.a = 0.2f;
-		guiTexture.color = temp;
+		Color dimColor = guiTexture.color;
+		dimColor.a = 0.2f;
+		guiTexture.color = dimColor;
 		if (Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android)
 		{
 			foreach (Touch touch in Input.touches)
@@ -33,9 +33,9 @@ public class CameraControl : MonoBehaviour
 				// moving the camera each frame.
 				if (guiTexture.HitTest(touch.position))
 				{
-					Color temp1 = guiTexture.color;
-					temp1.a = 0.35f;
-					guiTexture.color = temp1;
+					Color litColor = guiTexture.color;
+					litColor.a = 0.35f;
+					guiTexture.color = litColor;
 							
 					if (cameraChange.currentCamera == Cameras.normal)
 					{
@@ -70,9 +70,9 @@ public class CameraControl : MonoBehaviour
 			{
 				if (guiTexture.HitTest(Input.mousePosition))
 				{
-					Color temp2 = guiTexture.color;
-					temp2.a = 0.35f;
-					guiTexture.color = temp2;
+					Color litColor = guiTexture.color;
+					litColor.a = 0.35f;
+					guiTexture.color = litColor;
 					
 					if (cameraChange.currentCamera == Cameras.normal)
 					{
