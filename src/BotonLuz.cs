@@ -32,7 +32,7 @@ public class BotonLuz : MonoBehaviour
 					}
 					// The light's active state is the single source of truth, and the button
 					// texture just follows it.
-					if (luzObject.gameObject.activeInHierarchy)
+					if (luzObject.activeInHierarchy)
 					{
 						luzObject.SetActive(false);
 						guiTexture.texture = botonOff;
@@ -55,7 +55,7 @@ public class BotonLuz : MonoBehaviour
 					{
 						luzObject = GameObject.Find("Luz");
 					}
-					if (luzObject.gameObject.activeInHierarchy)
+					if (luzObject.activeInHierarchy)
 					{
 						luzObject.SetActive(false);
 						guiTexture.texture = botonOff;

@@ -124,7 +124,7 @@ public class CamionManejo : MonoBehaviour
 			MiddleLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * pedalAcelerador.forward;
 			MiddleRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * pedalAcelerador.forward;
 			// Above MaxSpeedFwd (in m/s) the drive torque is cut, which limits top speed.
-			if (!(rigidbody.velocity.magnitude <= (MaxSpeedFwd)))
+			if (!(rigidbody.velocity.magnitude <= MaxSpeedFwd))
 			{
 				MiddleLeftWheel.motorTorque = 0.0f;
 				MiddleRightWheel.motorTorque = 0.0f;
@@ -141,7 +141,7 @@ public class CamionManejo : MonoBehaviour
 			// In reverse the same torque is negated, and it is capped by MaxSpeedRev.
 			MiddleLeftWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * pedalAcelerador.forward * -1;
 			MiddleRightWheel.motorTorque = EngineTorque / GearRatio[CurrentGear] * pedalAcelerador.forward * -1;
-			if (!(rigidbody.velocity.magnitude <= (MaxSpeedRev)))
+			if (!(rigidbody.velocity.magnitude <= MaxSpeedRev))
 			{
 				MiddleLeftWheel.motorTorque = 0.0f;
 				MiddleRightWheel.motorTorque = 0.0f;
@@ -231,7 +231,7 @@ public class CamionManejo : MonoBehaviour
 		if (other.name=="WinPoint")
 		{
 			// Y ademas el camion esta quieto...
-			if ((rigidbody.velocity.magnitude < (0.001f)) && LevelManager.gameEnded == false)
+			if (rigidbody.velocity.magnitude < 0.001f && LevelManager.gameEnded == false)
 			{
 				if (levelManager.requireTrailerToWin)// Relizo una pregunta para diferenciar el final del nivel para cuando se requiere enganchar y para cuando no se requiere
 				{
